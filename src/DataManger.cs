@@ -356,6 +356,14 @@ private DataManger() {
         return AnimationTipsList[0];
     }
 
+    /// <summary>
+    /// Puts the tip of the pop-up now showing on the pop-up's text.
+    /// </summary>
+    public void showCurrentAchivemnetTips()
+    {
+        gui_Complete_Achivemnet_Tips.guiText.text = getCurrentAchivemnetTips();
+    }
+
     public void playGetAchivemnetAnimation(ACHIVMENT_TYPE type) {
         // The achievement's integer value indexes AchivementTips, so the enum order must match
         // that array. The extra last entry serves the unlock tip. CompleteOthers queues each
@@ -1643,7 +1651,7 @@ private DataManger() {
         }
         gui_Show_Two_Player_Anim.animation.Play(twoPlayerAnimName[type]);
     }
-    private void PlayShowLevelAnim()
+    public void PlayShowLevelAnim()
     {
         string inputString = level.ToString();
         gui_Show_Level_Anim.SetActiveRecursively(true);
@@ -1670,6 +1678,13 @@ private DataManger() {
 
     public void setShowLevelStatus() {
         isShowLevel = false;
+    }
+
+    /// <summary>
+    /// The number of items laid out on the goal at a level.
+    /// </summary>
+    public int getPropNum(int level) {
+        return propNum[level > MAX_LEVEL ? MAX_LEVEL : level];
     }
 
     public int getCurrentLevelShot() {

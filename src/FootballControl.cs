@@ -276,7 +276,7 @@ public class FootballControl : MonoBehaviour
     /// </summary>
     private void GoNextStauts()
     {
-        if (GameMode.GetGameMode() == GameMode.Mode.MODE_NORMAL)
+        if (GameMode.GetGameMode() == GameMode.Mode.MODE_TIME)
         {
             GameState.setState(GameState.State.GAME_STATUS_ANIMATIONING);
         }

@@ -1467,8 +1467,7 @@ public partial class GameScreenManger : MonoBehaviour {
 	
 	IEnumerator StartUpDelayTimes(float times){
 		yield return new WaitForSeconds(times);
-        gui_Skip_Btn.SetActiveRecursively(true);
-		GameState.setState(GameState.State.GAME_STATUS_GAME_TARGET_LEVEL_SHOW);
+		GameState.setState(GameState.State.GAME_STAUS_SHOW_MENU);
 	}
 	
 	private void twoPlayerStartAnimation(){
@@ -2322,7 +2321,7 @@ public partial class GameScreenManger : MonoBehaviour {
 			ListenOptionsClick();
 			ListenAchivementClick();
 			ListenShowListTouchEvent();
-			if (Input.GetKeyDown (KeyCode.Escape))
+			if (Input.GetKeyDown (KeyCode.Escape) || HitReturnButton())
 			{
 				// Escape on the main menu saves achievement data and quits. In the option and
 				// achievement screens, Escape steps back one level.

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Button driven by touch 0 on iPhone and by the mouse in the editors; on other platforms Update
-/// does nothing. isClick is set here but never cleared here, so the reader must reset it.
+/// Button driven by touch 0 on iPhone and Android and by the mouse in the editors; on other
+/// platforms Update does nothing. isClick is set here but never cleared here, so the reader must reset it.
 /// </summary>
 public class MyButton : MonoBehaviour {
 
@@ -94,7 +94,7 @@ public class MyButton : MonoBehaviour {
 	void Update () {
 		if(!isEnable)
 			return;
-		if(Application.platform == RuntimePlatform.IPhonePlayer){
+		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android){
 			if(Input.touchCount>0){
 				if(Input.GetTouch(0).phase == TouchPhase.Began && inArea(Input.GetTouch(0),gameObject )){
 					guiTexture.color = activatedColor;

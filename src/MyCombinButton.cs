@@ -100,7 +100,7 @@ public float offset;//放下按钮，拖动按钮需要用到的偏移值
 	void Update () {
 		if(!isEnable)
 			return;
-		if(Application.platform == RuntimePlatform.IPhonePlayer){
+		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android){
 			if(Input.touchCount>0){
 				if(Input.GetTouch(0).phase == TouchPhase.Began && inArea(Input.GetTouch(0),gameObject )){
 					setColor(activatedColor);

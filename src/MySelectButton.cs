@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// One cell of the ball-skin picker. Its behaviour depends on gameObject.name, which maps to a flag
-/// position, a saved index and a texture under Resources/Ball. Only iPhone touch is handled; there
-/// is no mouse branch.
+/// position, a saved index and a texture under Resources/Ball. Only iPhone and Android touch is
+/// handled; there is no mouse branch.
 /// </summary>
 public class MySelectButton : MonoBehaviour {
 
@@ -87,7 +87,7 @@ public class MySelectButton : MonoBehaviour {
 		// unlock hint.
 		if(!isActive)
 			return;
-		if(Application.platform == RuntimePlatform.IPhonePlayer){
+		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android){
 			if(Input.touchCount>0){
 				if(Input.GetTouch(0).phase == TouchPhase.Began && inArea(Input.GetTouch(0),gameObject )){
 					setColor(activatedColor);

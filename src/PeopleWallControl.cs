@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
@@ -295,7 +294,7 @@ public class PeopleWallControl : MonoBehaviour
             isPlayAnimation = false;
             currentVisbleCount = GameScreenManger.currentDefenderCount;
         }
-        else if (GameMode.GetGameMode() == GameMode.Mode.MODE_MULTIPLE)
+        else if (GameMode.GetGameMode() == GameMode.Mode.MODE_TIME)
         {
             isPlayAnimation = false;
             LevelIndex = TheDataManger.GetLevel();

@@ -11,9 +11,9 @@ public class ShowScoreAnim : MonoBehaviour {
     {
         theDataManger.AddtheScore();
 
-        // Only MODE_MULTIPLE updates the normal high score. Every other mode updates the
+        // Only MODE_TIME updates the normal high score. Every other mode updates the
         // tournament high score.
-        if(GameMode.GetGameMode() == GameMode.Mode.MODE_MULTIPLE)
+        if(GameMode.GetGameMode() == GameMode.Mode.MODE_TIME)
         {
             theDataManger.AddtheHightScore();
         }
