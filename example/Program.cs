@@ -22,6 +22,7 @@ using UnityEngine;
 static class Program
 {
 	static bool fast;
+	static string script;
 	static readonly Stopwatch clock = Stopwatch.StartNew();
 	static long frames;
 	static GameState.State lastState;
@@ -30,8 +31,19 @@ static class Program
 
 	static int Main(string[] args)
 	{
+		Start(args);
+		TextReader input = script == null ? Console.In : File.OpenText(script);
+		string line;
+		while (!Application.quitting && (line = input.ReadLine()) != null) Run(line.Trim());
+		if (Application.quitting) Say("Application.Quit");
+		return 0;
+	}
+
+	// Reads the options, builds the scene and wakes it.
+	internal static void Start(string[] args)
+	{
 		int width = 480, height = 800;
-		string data = "data", script = null;
+		string data = "data";
 		for (int i = 0; i < args.Length; i++) {
 			if (args[i] == "--screen" && i + 1 < args.Length) {
 				string[] size = args[++i].Split('x');
@@ -53,11 +65,6 @@ static class Program
 		lastMode = GameMode.GetGameMode();
 		Player.afterCall = Watch;
 		Player.Load();
-		TextReader input = script == null ? Console.In : File.OpenText(script);
-		string line;
-		while (!Application.quitting && (line = input.ReadLine()) != null) Run(line.Trim());
-		if (Application.quitting) Say("Application.Quit");
-		return 0;
 	}
 
 	static void Say(string what)
@@ -74,7 +81,8 @@ static class Program
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	static void Run(string line)
+	// Plays one line of a script.
+	internal static void Run(string line)
 	{
 		if (line.Length == 0 || line.StartsWith("#")) return;
 		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);

@@ -901,6 +901,9 @@ public class FootballControl : MonoBehaviour
                     fingerFlickStartPosition = a_Touch[i].position;
                     flickFingerId = a_Touch[i].fingerId;
                     flickStartTime = Time.time;
+                    // A swipe sent back to aiming leaves its samples; the new one starts afresh.
+                    theTouchPointList.Clear();
+                    theTouchTimeList.Clear();
                     GameState.setState(GameState.State.GAME_STATUS_FLICK_BALL);
                     break;
                 }

@@ -41,7 +41,8 @@ public sealed class Game
 	}
 
 	// The screens printed by show, in order.
-	public string[] Screens => Output.Split("--- screen at ").Skip(1).ToArray();
+	public string[] Screens => Output.Split("--- screen at ").Skip(1)
+		.Select(s => string.Join("\n", s.Split('\n').TakeWhile(line => !line.StartsWith("[")))).ToArray();
 
 	public string Screen(int index) => Screens[index < 0 ? Screens.Length + index : index];
 
@@ -62,6 +63,12 @@ public sealed class Game
 		Assert.True(m.Success, objectName + " is not in view:\n" + screen);
 		return new[] { float.Parse(m.Groups[1].Value), float.Parse(m.Groups[2].Value), float.Parse(m.Groups[3].Value) };
 	}
+
+	// Starts a mode from the menu the first time: skips the tutorial's prompt and taps through the
+	// mode's start animation.
+	public static string Mode(string button) => "wait 6.5\ntap " + button + "\nwait 1.5\ntap GUI_Help_Skip_Btn\nwait 1\ntap GUI_Game_Start_Tips\n";
+
+	public const string Kick = "swipe 240 100 240 400 0.2\n", Wide = "swipe 240 100 420 300 0.2\n";
 
 	public static float Yaw(string screen) => float.Parse(Regex.Match(screen, @"camera at .* yaw (-?[\d.]+)").Groups[1].Value);
 }
