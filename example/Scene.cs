@@ -454,7 +454,7 @@ static class Scene
 		gsm.options_music_off = Tex("music_off");
 		gsm.options_sound_on = Tex("sound_on");
 		gsm.options_sound_off = Tex("sound_off");
-		gsm.options_Return_Button = Combin("GUI_Options_Return", options, "GUI_Options_Return_Btn", 20, 40, 120, 60);
+		gsm.options_Return_Button = Combin("GUI_Options_Return", options, "GUI_Options_Return_Btn", 5, 20, 70, 50);
 
 		gsm.gui_Reset_Tips = Obj("GUI_Reset_Tips");
 		Text("GUI_Reset_Tips_Text", gsm.gui_Reset_Tips, 0.5f, 0.3f, "Reset all data?");
@@ -493,7 +493,7 @@ static class Scene
 		gsm.select_ball_Up = Button<MyButton>("GUI_Select_Ball_Up", gsm.gui_Up_Button, 410, 600, 60, 60);
 		gsm.gui_Down_Button = Obj("GUI_Select_Ball_Down_Group", picker);
 		gsm.select_ball_Down = Button<MyButton>("GUI_Select_Ball_Down", gsm.gui_Down_Button, 410, 200, 60, 60);
-		gsm.show_Select_OK_Btn = Combin("GUI_Select_OK", picker, "GUI_Select_OK_Btn", 165, 30, 150, 60);
+		gsm.show_Select_OK_Btn = Combin("GUI_Select_OK", picker, "GUI_Select_OK_Btn", 390, 30, 80, 60);
 	}
 
 	static void BuildRecords(GameScreenManger gsm)

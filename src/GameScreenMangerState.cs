@@ -41,8 +41,6 @@ public partial class GameScreenManger {
 			Reset();
 			DeactiveGameing();
 			gui_Game_Start_Tips.active = false;
-			gui_Target_Level_Show.SetActiveRecursively(false);
-			gui_Two_Player_Select.SetActiveRecursively(false);
 			ActiveInterface();
 			sceneMoveIn();
 			AudioController.stopAllSounds();

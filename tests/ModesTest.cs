@@ -33,8 +33,9 @@ public class ModesTest
 	[Fact]
 	public void TimedModeCountsDownFromReadyGoStopsTheClockWhilePausedAndEndsAtZero()
 	{
+		string data = Game.NewDataFolder();
 		Game game = Game.Play(Game.Mode("GUI_Timed_Btn") + "wait 0.2\nshow\nwait 1\nshow\nwait 1.5\nshow\ntap GUI_Pause\nwait 5\nshow\ntap GUI_Continue_Btn\nwait 3\nshow\n"
-			+ "tap GUI_Skip\nwait 0.5\n" + Game.Kick + "wait 4.5\nwait 60\nshow\n");
+			+ "tap GUI_Skip\nwait 0.5\n" + Game.Kick + "wait 4.5\nwait 60\nshow\ntap GUI_Result_Menu_Btn\nwait 1.5\nkey Escape\n", data);
 		Assert.Contains("image  GUI_Count_Down ready", game.Screen(0));
 		Assert.Contains("image  GUI_Count_Down go", game.Screen(1));
 		int aiming = Game.Number(game.Screen(2), "GUI_Time"), paused = Game.Number(game.Screen(3), "GUI_Time"), resumed = Game.Number(game.Screen(4), "GUI_Time");
@@ -45,7 +46,9 @@ public class ModesTest
 		Assert.Contains("GameState GAME_STATUS_NEW_GAME", game.Changes.SkipWhile(c => c != "GameState GAME_STATUS_GAME_PAUSE").Take(4));
 		string result = game.Screen(5);
 		Assert.Contains("image  GUI_Result_Title_2 result_timed", result);
-		Assert.True(Game.Number(result, "GUI_Result_Score_3") >= 50);
+		int score = Game.Number(result, "GUI_Result_Score_3");
+		Assert.True(score >= 50);
+		Assert.Equal(score.ToString(), Game.Saved(data, "score_0_0"));
 	}
 
 	[Fact]

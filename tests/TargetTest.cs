@@ -112,5 +112,12 @@ public class TargetTest
 			Shot(0);
 		}
 		Assert.Equal("Unlock the next match!", Find("GUI_Complete_Achivemnet_Tips").guiText.text);
+		// The match won opens the next one.
+		for (int i = 0; i < 5 && GameState.getState() != GameState.State.GAME_STAUS_GAME_RESULT; i++) Run(NextShot + "\n" + Game.Kick + "wait 1");
+		Run("wait 4");
+		Assert.True(Find("GUI_Result_Next_Match_Btn").GetComponent<MyCombinButton>().getEnable());
+		Run("tap GUI_Result_Next_Match_Btn\nwait 2.5");
+		Assert.Equal(1, DataManger.GetDataManger().getTournamnetLevel());
+		Assert.Equal(GameState.State.GAME_STATUS_PREPARE, GameState.getState());
 	}
 }
