@@ -115,8 +115,6 @@ static class Scene
 		foreach (string name in moveOut) Clip(panel, name, length).Move("x", 0, -1);
 	}
 
-	static T[] Field<T>(int n) { return new T[n]; }
-
 	internal static void Build()
 	{
 		digits = new Texture[11];
@@ -558,14 +556,14 @@ static class Scene
 		gsm.gui_Tournament_Level_Select = select;
 		gsm.TouranmentCamera = Obj("Tournament_Camera");
 		SwipControl swip = select.AddComponent<SwipControl>();
-		swip.ImageObj = Field<GameObject>(6);
-		swip.TouranmentLock = Field<GameObject>(6);
-		swip.TouranmentUnlock = Field<GameObject>(6);
-		swip.TouranmentAceScore = Field<GameObject>(6);
-		swip.TouranmentHight = Field<GameObject>(6);
-		swip.TouranmentHightScore = Field<GameObject>(6);
-		swip.TouranmentNextScore = Field<GameObject>(6);
-		swip.TouranmentFlag = Field<GameObject>(6);
+		swip.ImageObj = new GameObject[6];
+		swip.TouranmentLock = new GameObject[6];
+		swip.TouranmentUnlock = new GameObject[6];
+		swip.TouranmentAceScore = new GameObject[6];
+		swip.TouranmentHight = new GameObject[6];
+		swip.TouranmentHightScore = new GameObject[6];
+		swip.TouranmentNextScore = new GameObject[6];
+		swip.TouranmentFlag = new GameObject[6];
 		int[] ace = { 4000, 4500, 5000, 6000, 7000, 8000 };
 		for (int i = 0; i < 6; i++) {
 			var page = swip.ImageObj[i] = Image("GUI_Match_" + (i + 1), select, 108, 339, 322, 241, "match_" + matches[i]);

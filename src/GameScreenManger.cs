@@ -1658,7 +1658,7 @@ public partial class GameScreenManger : MonoBehaviour {
 		{
 			jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-			// The wait before the first target-level screen is 5000 ms minus the left time
+			// The wait before the main menu is 5000 ms minus the left time
 			// reported by the activity, in seconds. For example, 2000 left gives 3.0 s. In the
 			// Windows editor there is no Android bridge, so the wait is 0 and currentActivity
 			// stays null, which is why every activity call is null-checked.

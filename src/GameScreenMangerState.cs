@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// The screen manager's other half: it sets the manager going and answers GameState's changes by
