@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+	public enum QueueMode { CompleteOthers = 0 }
 
 	public struct Keyframe
 	{
@@ -127,7 +127,7 @@ namespace UnityEngine
 
 		public AnimationState PlayQueued(string name, QueueMode mode)
 		{
-			if (mode == QueueMode.PlayNow || (!isPlaying && queued.Count == 0)) Play(name);
+			if (!isPlaying && queued.Count == 0) Play(name);
 			else queued.Enqueue(name);
 			return this[name];
 		}

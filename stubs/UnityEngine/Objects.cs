@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -249,7 +248,6 @@ namespace UnityEngine
 
 		public Transform GetChild(int index) { return children[index]; }
 		public int GetChildCount() { return children.Count; }
-		public int childCount { get { return children.Count; } }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		internal List<Transform> SelfAndDescendants()
