@@ -1688,7 +1688,7 @@ private DataManger() {
     }
 
     public int getCurrentLevelShot() {
-        return shotNum[level > MAX_LEVEL ? MAX_LEVEL : level - 1];
+        return shotNum[level > MAX_LEVEL ? MAX_LEVEL : level];
     }
 
     public int getCurrentRemainEngery() {

@@ -1404,7 +1404,7 @@ public class FootballControl : MonoBehaviour
             else
             {
                 estimatePoint.y = ballPosition.y
-                                + theTransform.rigidbody.velocity.y * t1 - DEFAULT_GRAVITY * 0.5f * t1 * t1 + 0.5f * (addTheForceX * 2.0f) * t1 * t1;
+                                + theTransform.rigidbody.velocity.y * t1 - DEFAULT_GRAVITY * 0.5f * t1 * t1 + 0.5f * (addTheForceY * 2.0f) * t1 * t1;
             }
         }
         else

@@ -188,6 +188,7 @@ public class GameData
         if (level > currentTargetLevel)
         {
             PlayerPrefs1.SetInt(TARGET_LEVEL, level);
+            currentTargetLevel = level;
         }
     }
     /// <summary>

@@ -452,12 +452,13 @@ public partial class GameScreenManger : MonoBehaviour {
 	
 	IEnumerator ShowAddTime(int time){
 		yield return new WaitForSeconds(1);
-		// The guard prevents adding the bonus twice. If the skip button already applied it through
-		// WhenSkipShowAddTime, addTimes is 0 by the time this wakes. WaitForSeconds runs on scaled
+		// Every bonus still pending is added, so one earned within the same second is not lost.
+		// The guard prevents adding a bonus twice. If the skip button or an earlier wake already
+		// applied it, addTimes is 0 by the time this wakes. WaitForSeconds runs on scaled
 		// time, so during a pause this wait barely advances.
 		if(addTimes>0){
-			countTime += time;
-			countTimeFloat += time;
+			countTime += addTimes;
+			countTimeFloat += addTimes;
 			gui_Time.GetComponent<ShowNum>().showHaveColorChange(countTime, -1, UIUtil.NumberAlignment.Middle);
 			addTimes = 0;
 		}
@@ -498,7 +499,7 @@ public partial class GameScreenManger : MonoBehaviour {
 			gui_AddTime_Tips_Value.guiTexture.texture = eightTexture;
 			break;
 		}
-		addTimes = time;
+		addTimes += time;
 		gui_AddTime_Tips.animation.Play();
 		StartCoroutine(ShowAddTime(time));
 	}
@@ -767,6 +768,8 @@ public partial class GameScreenManger : MonoBehaviour {
 		if(index == 3 || index == 5){
 			gui_Show_Ball.transform.position = new Vector3(0.0f,0.185f,0.0f);
 			currentSelectBallPosition = 1;
+			select_ball_Up.setEnable(true);
+			select_ball_Down.setEnable(true);
 			select_ball_btn[0].setActive(false);
 			select_ball_btn[1].setActive(false);
 			select_ball_btn[6].setActive(false);
@@ -1333,8 +1336,8 @@ public partial class GameScreenManger : MonoBehaviour {
 	}
 
 	private void DeactiveShowTimedScore(){
-		gui_Show_Acheivement.SetActiveRecursively(false);
 		gui_Show_Timed_Score.SetActiveRecursively(false);
+		show_List_Camera.SetActiveRecursively(false);
 	}
 	
 	
@@ -1479,7 +1482,7 @@ public partial class GameScreenManger : MonoBehaviour {
 		}
 		// When a game point is played, its banner gets 2 s before the turn banner starts.
 		// Otherwise the turn banner starts at once.
-		StartCoroutine(wait(theTime));
+		StartCoroutine("wait", theTime);
 	}
 	
 	IEnumerator wait(float time){
@@ -1744,6 +1747,8 @@ public partial class GameScreenManger : MonoBehaviour {
 		listVelocity = listDeltaPos.y * LIST_SCREEN_COEFICIENT;
 		if(listVelocity > MAX_LIST_VELOCITY) {
 			listVelocity = MAX_LIST_VELOCITY;
+		} else if(listVelocity < -MAX_LIST_VELOCITY) {
+			listVelocity = -MAX_LIST_VELOCITY;
 		}
 	}
 	
@@ -2347,7 +2352,7 @@ public partial class GameScreenManger : MonoBehaviour {
 					if( currentShowType == 0 && isPauseHit){
 						AcheivementMoveOut(TYPE_MAIN);
 						isPauseHit = false;
-					}else{
+					}else if(currentShowType != 0){
 						AcheivementShowMoveOut(currentShowType);
 						currentShowType = 0;
 					}

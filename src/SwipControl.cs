@@ -220,7 +220,7 @@ public class SwipControl : MonoBehaviour {
 			}
 			
 			
-			for (int i = 1; i < prevSmoothValueX.Length; i++) {
+			for (int i = prevSmoothValueX.Length - 1; i > 0; i--) {
 				prevSmoothValueX[i] = prevSmoothValueX[i-1];
 				prevSmoothValueY[i] = prevSmoothValueY[i-1];
 			}

@@ -98,6 +98,8 @@ public class UIUtil
 				go.guiTexture.texture = textures[10];
 			else if (strNum[i] == '+')
 				go.guiTexture.texture = textures[10];
+			else if (strNum[i] == '.')
+				go.guiTexture.texture = textures[10];
 			else
 				go.guiTexture.texture = textures[int.Parse(strNum[i].ToString())];
 			

@@ -4,15 +4,17 @@ public class KickTest
 	public void AStraightSwipeScoresAWideOneMissesAndShortOrSidewaysOnesGoBackToAiming()
 	{
 		Game game = Game.Play(Game.Mode("GUI_Target_Btn") + "wait 2.5\n" + Game.Kick + "wait 1.2\nshow\nwait 4\n" + Game.Wide + "wait 1.5\nshow\nwait 4\n"
-			+ "swipe 240 300 240 330 0.2\nwait 0.2\nswipe 240 100 400 200 0.2\nwait 0.2\nshow\n");
+			+ "swipe 240 100 400 200 0.2\nwait 0.2\nswipe 240 100 300 110 0.2\nwait 0.2\nshow\n" + Game.Kick + "wait 0.2\n");
 		string goal = game.Screen(0), miss = game.Screen(1);
 		Assert.Contains("image  GUI_Result_Anim Result/goal2", goal);
 		Assert.Contains("image  GUI_Show_Score_Anim_x1 gamescore/", goal);
 		Assert.Contains("image  GUI_Result_Anim Result/miss2", miss);
 		Assert.True(Game.Number(miss, "GUI_Score_Num") >= 50);
-		string[] last = game.Changes.Skip(game.Changes.Length - 4).ToArray();
-		Assert.Equal(new[] { "GameState GAME_STATUS_FLICK_BALL", "GameState GAME_STATUS_PREPARE", "GameState GAME_STATUS_FLICK_BALL", "GameState GAME_STATUS_PREPARE" }, last);
+		string[] last = game.Changes.Skip(game.Changes.Length - 6).ToArray();
+		Assert.Equal(new[] { "GameState GAME_STATUS_FLICK_BALL", "GameState GAME_STATUS_PREPARE", "GameState GAME_STATUS_FLICK_BALL", "GameState GAME_STATUS_PREPARE" }, last.Take(4));
 		Assert.Contains("GAME_STATUS_PREPARE", game.Screen(2));
+		// The kick after a short swipe that wandered sideways is read from its own samples alone.
+		Assert.Equal(new[] { "GameState GAME_STATUS_FLICK_BALL", "GameState GAME_STATUS_BALL_FLYING" }, last.Skip(4));
 	}
 
 	[Fact]

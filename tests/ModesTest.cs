@@ -28,6 +28,12 @@ public class ModesTest
 		string records = Game.Play("wait 6.5\ntap GUI_Achievement_Btn\nwait 2\ntap GUI_Acheivement_Target_Btn\nwait 1.5\nshow\n", data).Screen(0);
 		Assert.Equal(2, Game.Number(records, "GUI_Ach_Show_Level_Num"));
 		Assert.Contains("number GUI_Score_Bar_Num " + total.ToString("N0", System.Globalization.CultureInfo.InvariantCulture), records);
+
+		// A later game that ends on a lower level keeps the higher level saved.
+		string levels = Repeat(Game.Kick + "wait 4.5\n", 10) + "tap GUI_Level_Next_Btn\nwait 2.5\n", over = Repeat(Game.Wide + "wait 4.5\n", 12) + "tap GUI_Result_Menu_Btn\nwait 1.5\n";
+		data = Game.NewDataFolder();
+		Game.Play(Game.Mode("GUI_Target_Btn") + "wait 2.5\n" + levels + levels + over + "tap GUI_Target_Btn\nwait 4\n" + levels + over + "key Escape\n", data);
+		Assert.Equal("3", Game.Saved(data, "targrt_level"));
 	}
 
 	[Fact]

@@ -8,7 +8,8 @@ public class TournamentTest
 		// Saved: the tutorial was seen and match one's best opens match two.
 		string data = Game.NewDataFolder("play_game_=0", "tournament_Level0=2500");
 		const string up = "swipe 240 350 240 550 0.3\nwait 1\n", down = "swipe 240 550 240 350 0.3\nwait 1\n";
-		Game game = Game.Play("wait 6.5\ntap GUI_Tournament_Btn\nwait 1.5\nshow\n" + up + "show\n" + up + "show\ntap GUI_Tournament_Play_Btn\nwait 1\nshow\n" + down + down
+		// A quick flick of a third of a page turns the page as well.
+		Game game = Game.Play("wait 6.5\ntap GUI_Tournament_Btn\nwait 1.5\nshow\nswipe 240 350 240 435 0.1\nwait 1\nshow\n" + up + "show\ntap GUI_Tournament_Play_Btn\nwait 1\nshow\n" + down + down
 			+ "tap GUI_Tournament_Play_Btn\nwait 1\ntap GUI_Game_Start_Tips\nwait 2.5\nshow\n" + Repeat(Game.Kick + "wait 4.5\n", 5) + "show\n"
 			+ "tap GUI_Result_Next_Match_Btn\nwait 2.5\nshow\n" + Repeat(Game.Kick + "wait 4.5\n", 6) + "show\ntap GUI_Result_Select_Level_Btn\nwait 1\nshow\nkey Escape\nwait 1.5\nkey Escape\n", data);
 		string first = game.Screen(0), second = game.Screen(1), third = game.Screen(2);

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -164,6 +165,8 @@ namespace UnityEngine
 		internal float resumeAt;
 		internal int yieldFrame;
 		internal bool done;
+		// Set only when started by its method's name, the one form StopCoroutine(name) stops.
+		internal string methodName;
 		internal string Name
 		{
 			get {
@@ -187,10 +190,18 @@ namespace UnityEngine
 			return c;
 		}
 
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			Coroutine c = StartCoroutine((IEnumerator)m.Invoke(this, new[] { value }));
+			c.methodName = methodName;
+			return c;
+		}
+
 		public void StopCoroutine(string methodName)
 		{
 			foreach (Coroutine c in Player.coroutines)
-				if (c.owner == this && c.Name == methodName) c.done = true;
+				if (c.owner == this && c.methodName == methodName) c.done = true;
 		}
 	}
 
