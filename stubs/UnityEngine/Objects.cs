@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -167,15 +166,6 @@ namespace UnityEngine
 		internal bool done;
 		// Set only when started by its method's name, the one form StopCoroutine(name) stops.
 		internal string methodName;
-		internal string Name
-		{
-			get {
-				// Compiler-made iterator types are named <Method>d__N.
-				string n = routine.GetType().Name;
-				int end = n.IndexOf('>');
-				return n.StartsWith("<") && end > 0 ? n.Substring(1, end - 1) : n;
-			}
-		}
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -192,8 +182,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
-			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			Coroutine c = StartCoroutine((IEnumerator)m.Invoke(this, new[] { value }));
+			Coroutine c = StartCoroutine((IEnumerator)Player.Method(GetType(), methodName).Invoke(this, new[] { value }));
 			c.methodName = methodName;
 			return c;
 		}
