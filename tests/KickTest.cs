@@ -25,6 +25,10 @@ public class KickTest
 		string flight = game.Screen(0);
 		Assert.Matches(@"object jusedonghua1 at .* playing (Keep|swoop|downward|chest|upward|rightup|leftup|rightturn|leftturn)", flight);
 		Assert.Matches(@"object Keep\d at .* playing (jumpinplace|lefthead|righthead|leftlook|rightlook)", flight);
+		// A quick bent swipe sends a ball still rising at the goal into its top corner: the curve is not
+		// read as lift, and the keeper rises to the top of his dive.
+		string corner = Game.Play(Game.Mode("GUI_Target_Btn") + "wait 2.5\nswipe 240 100 240 350 0.1 200 225\nwait 0.8\nshow\n").Screen(0);
+		Assert.True(Game.Position(corner, "jusedonghua1")[1] > -0.3f, corner);
 	}
 
 	static float BallX(string secondSwipes)
