@@ -9,7 +9,7 @@
 //   show                                  prints the screen as text
 //   # ...                                 a comment
 // It prints a line for every change of GameState, HelpState and GameMode, with the game time.
-// Options: --screen WxH (480x800), --data DIR (where PlayerPrefs1 keeps its file; ./data),
+// Options: --screen WxH (480x800), --data DIR (where PlayerPrefs keeps its file; ./data),
 // --fast (runs the frames without waiting for real time).
 using System;
 using System.Collections.Generic;
@@ -57,7 +57,7 @@ static class Program
 				script = args[i];
 			}
 		}
-		Environment.SetEnvironmentVariable("PLAYERPREFS1_DIR", Path.GetFullPath(data));
+		Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", Path.GetFullPath(data));
 		Player.Setup(width, height, RuntimePlatform.Android);
 		Scene.Build();
 		lastState = GameState.getState();

@@ -1,5 +1,5 @@
 using UnityEngine; 
-using PreviewLabs; 
+using PlayerPrefs = PreviewLabs.PlayerPrefs; 
 
 public class GameData
 {
@@ -102,7 +102,7 @@ public class GameData
     public static void saveData()
     {
         // Setters in this class only stage values, and this Flush commits them.
-        PlayerPrefs1.Flush();
+        PlayerPrefs.Flush();
     }
     /// <summary>
     /// 保存所有数据
@@ -114,7 +114,7 @@ public class GameData
         saveStatistics();
         saveAchivements();
         saveScore();
-        PlayerPrefs1.Flush(); 
+        PlayerPrefs.Flush(); 
     }
     /// <summary>
     /// 重置
@@ -129,7 +129,7 @@ public class GameData
         // Removes every stored key, including tournament, tip, help, target level and texture
         // values. In memory only the arrays and the two sound flags are reset; the other statics
         // keep their values until read again.
-        PlayerPrefs1.DeleteAll();
+        PlayerPrefs.DeleteAll();
     }
 
     public static void saveTournament(int id,int score)
@@ -139,12 +139,12 @@ public class GameData
         // ignored.
         if (originalScore < score)
         {
-            PlayerPrefs1.SetInt(TOURNAMENT + id, score);
+            PlayerPrefs.SetInt(TOURNAMENT + id, score);
         }
     }
     public static int readTournamnet(int id)
     {
-       return PlayerPrefs1.GetInt(TOURNAMENT + id);
+       return PlayerPrefs.GetInt(TOURNAMENT + id);
     }
 
     /// <summary>
@@ -155,7 +155,7 @@ public class GameData
     {
         for (int i = 0; i < STATISTICS_TYPE_COUNT; i++)
         {
-            statistics[i] = PlayerPrefs1.GetInt(STATISTICS_NAME + i, STATISTICS_DEFAULT_VALUE);
+            statistics[i] = PlayerPrefs.GetInt(STATISTICS_NAME + i, STATISTICS_DEFAULT_VALUE);
         }
         return statistics;
     }
@@ -165,7 +165,7 @@ public class GameData
         // untouched.
         if (index < STATISTICS_TYPE_COUNT)
         {
-            return  statistics[index] = PlayerPrefs1.GetInt(STATISTICS_NAME + index, STATISTICS_DEFAULT_VALUE);
+            return  statistics[index] = PlayerPrefs.GetInt(STATISTICS_NAME + index, STATISTICS_DEFAULT_VALUE);
         }
         return STATISTICS_NULL_VALUE;
     }
@@ -175,7 +175,7 @@ public class GameData
     /// <returns></returns>
     public static int readTargetLevel()
     {  
-        currentTargetLevel = PlayerPrefs1.GetInt(TARGET_LEVEL, TARGET_LEVEL_DEFAULT);
+        currentTargetLevel = PlayerPrefs.GetInt(TARGET_LEVEL, TARGET_LEVEL_DEFAULT);
         return currentTargetLevel;
     }
     /// <summary>
@@ -187,7 +187,7 @@ public class GameData
         // or lower levels are not stored.
         if (level > currentTargetLevel)
         {
-            PlayerPrefs1.SetInt(TARGET_LEVEL, level);
+            PlayerPrefs.SetInt(TARGET_LEVEL, level);
             currentTargetLevel = level;
         }
     }
@@ -197,7 +197,7 @@ public class GameData
     /// <returns></returns>
     public static int readSelectTexture()
     {
-        currentSelectTexture = PlayerPrefs1.GetInt(SELECT_TEXTURE, SELECT_TEXTURE_DEFAULT);
+        currentSelectTexture = PlayerPrefs.GetInt(SELECT_TEXTURE, SELECT_TEXTURE_DEFAULT);
         return currentSelectTexture;
     }
     /// <summary>
@@ -206,7 +206,7 @@ public class GameData
     /// <param name="Id"></param>
     public static void saveSelectTexture(int Id)
     {
-        PlayerPrefs1.SetInt(SELECT_TEXTURE, Id);
+        PlayerPrefs.SetInt(SELECT_TEXTURE, Id);
     }
     /// <summary>
     /// 在index处添加记录，直接改变记录数据
@@ -227,7 +227,7 @@ public class GameData
     {
         for (int i = 0; i < STATISTICS_TYPE_COUNT; i++)
         {
-            PlayerPrefs1.SetInt(STATISTICS_NAME + i, statistics[i]);
+            PlayerPrefs.SetInt(STATISTICS_NAME + i, statistics[i]);
         }
         return true;
     }
@@ -238,7 +238,7 @@ public class GameData
     /// <returns></returns>
     public static bool saveStatistics(int index)
     {
-        PlayerPrefs1.SetInt(STATISTICS_NAME + index, statistics[index]);
+        PlayerPrefs.SetInt(STATISTICS_NAME + index, statistics[index]);
         return true;
     }
 
@@ -252,7 +252,7 @@ public class GameData
         for (int i = 0; i < ACHIVEMENT_TYPE_COUNT; i++)
         {
             // Only a stored 1 reads as obtained; a missing key or any other value reads as false.
-            achivements[i] = ((PlayerPrefs1.GetInt(ACHIVEMENT_NAME + i, ACHIVEMENT_DEFAULT_VALUE)) == 1 ? true : false);
+            achivements[i] = ((PlayerPrefs.GetInt(ACHIVEMENT_NAME + i, ACHIVEMENT_DEFAULT_VALUE)) == 1 ? true : false);
         }
         return achivements;
     }
@@ -260,7 +260,7 @@ public class GameData
     {
         if (index < ACHIVEMENT_TYPE_COUNT)
         {
-            return achivements[index] =( (PlayerPrefs1.GetInt(ACHIVEMENT_NAME + index, ACHIVEMENT_DEFAULT_VALUE) )== 1 ? true : false);
+            return achivements[index] =( (PlayerPrefs.GetInt(ACHIVEMENT_NAME + index, ACHIVEMENT_DEFAULT_VALUE) )== 1 ? true : false);
 
         }
         return ACHIVEMENT_NULL_VALUE;
@@ -279,7 +279,7 @@ public class GameData
     {
         for (int i = 0; i < ACHIVEMENT_TYPE_COUNT; i++)
         {
-            PlayerPrefs1.SetInt(ACHIVEMENT_NAME + i, achivements[i] ? 1 : 0);
+            PlayerPrefs.SetInt(ACHIVEMENT_NAME + i, achivements[i] ? 1 : 0);
         }
         return true;
     }
@@ -288,7 +288,7 @@ public class GameData
         // An index of 26 or more returns false without writing anything.
         if (index < ACHIVEMENT_TYPE_COUNT)
         {
-            PlayerPrefs1.SetInt(ACHIVEMENT_NAME + index, achivements[index] ? 1 : 0);
+            PlayerPrefs.SetInt(ACHIVEMENT_NAME + index, achivements[index] ? 1 : 0);
             return true;
         }
         return false;
@@ -304,7 +304,7 @@ public class GameData
         isAlreadyTips[index] = newTips;
         // One key per scene, "play_tips" + index. The flag is flushed at once, unlike statistics
         // and scores.
-        PlayerPrefs1.SetInt(PLAY_TEXT_TIPS + index.ToString(), (isAlreadyTips[index] == true) ? 1 : 0);
+        PlayerPrefs.SetInt(PLAY_TEXT_TIPS + index.ToString(), (isAlreadyTips[index] == true) ? 1 : 0);
         saveData();
         return isAlreadyTips[index];
     }
@@ -316,7 +316,7 @@ public class GameData
     public static bool readTips(int index)
     {
         // A missing key reads as true because the default is 1.
-        return isAlreadyTips[index] = ((PlayerPrefs1.GetInt(PLAY_TEXT_TIPS + index.ToString(), PLAY_TEXT_TIPS_DEFAULT_VALUE)) == 1 ? true : false);
+        return isAlreadyTips[index] = ((PlayerPrefs.GetInt(PLAY_TEXT_TIPS + index.ToString(), PLAY_TEXT_TIPS_DEFAULT_VALUE)) == 1 ? true : false);
     }
 
 //=========================================================================================    
@@ -332,7 +332,7 @@ public class GameData
             {
                 // Keys take the form "score_" + scene + "_" + rank, so scene 2 rank 9 is
                 // "score_2_9". saveScore must build the same keys.
-                sceneScore[i, j] = PlayerPrefs1.GetInt(SCENE_SCORE_NAME + i + "_" + j, 0);
+                sceneScore[i, j] = PlayerPrefs.GetInt(SCENE_SCORE_NAME + i + "_" + j, 0);
             }
         }
         return sceneScore;
@@ -389,7 +389,7 @@ public class GameData
         {
             for (int j = 0; j < SCENE_SCORE_COUNT; j++)
             {
-                PlayerPrefs1.SetInt(SCENE_SCORE_NAME + i + "_" + j, sceneScore[i, j]);
+                PlayerPrefs.SetInt(SCENE_SCORE_NAME + i + "_" + j, sceneScore[i, j]);
             }
         }
     }
@@ -399,35 +399,35 @@ public class GameData
     /// <returns></returns>
     public static bool readSound()
     {
-        return isSounding = ((PlayerPrefs1.GetInt(SOUND_NAME, SOUND_DEFAULT_VALUE)) == 1 ? true : false);
+        return isSounding = ((PlayerPrefs.GetInt(SOUND_NAME, SOUND_DEFAULT_VALUE)) == 1 ? true : false);
     }
     public static bool saveSound(bool newSound)
     {
             isSounding = newSound;
-            PlayerPrefs1.SetInt(SOUND_NAME, (isSounding == true) ? 1 : 0); 
+            PlayerPrefs.SetInt(SOUND_NAME, (isSounding == true) ? 1 : 0); 
             saveData();
         return isSounding;
     }
     public static bool readPlayHelp()
     {
-        return isAlreadyPlay = ((PlayerPrefs1.GetInt(PLAY_HELP_NAME, PLAY_HELP_DEFAULT_VALUE)) == 1 ? true : false);
+        return isAlreadyPlay = ((PlayerPrefs.GetInt(PLAY_HELP_NAME, PLAY_HELP_DEFAULT_VALUE)) == 1 ? true : false);
     }
     public static bool savePlayHelp(bool newPlay)
     {
         isAlreadyPlay = newPlay;
-        PlayerPrefs1.SetInt(PLAY_HELP_NAME, (isAlreadyPlay == true) ? 1 : 0);
+        PlayerPrefs.SetInt(PLAY_HELP_NAME, (isAlreadyPlay == true) ? 1 : 0);
         saveData();
         return isAlreadyPlay;
     }
 
     public static bool readMusic()
     {
-        return isMusicing = ((PlayerPrefs1.GetInt(MUSIC_NAME, MUSIC_DEFAULT_VALUE)) == 1 ? true : false);
+        return isMusicing = ((PlayerPrefs.GetInt(MUSIC_NAME, MUSIC_DEFAULT_VALUE)) == 1 ? true : false);
     }
     public static bool saveMusic(bool newMusic)
     {
         isMusicing = newMusic;
-        PlayerPrefs1.SetInt(MUSIC_NAME, (isMusicing == true) ? 1 : 0); 
+        PlayerPrefs.SetInt(MUSIC_NAME, (isMusicing == true) ? 1 : 0); 
         saveData();
         return isMusicing;
     }

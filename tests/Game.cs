@@ -9,18 +9,18 @@ public sealed class Game
 
 	Game(string output, string errors) { Output = output; Errors = errors; }
 
-	// A folder for PlayerPrefs1's file, holding the "key=value" lines given as saved data.
+	// A folder for PlayerPrefs's file, holding the "key=value" lines given as saved data.
 	public static string NewDataFolder(params string[] saved)
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "freekick-tests", Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
-		File.WriteAllLines(Path.Combine(dir, "PlayerPrefs1.txt"), saved);
+		File.WriteAllLines(Path.Combine(dir, "PlayerPrefs.txt"), saved);
 		return dir;
 	}
 
 	public static string Saved(string data, string key)
 	{
-		string line = File.ReadAllLines(Path.Combine(data, "PlayerPrefs1.txt")).FirstOrDefault(l => l.StartsWith(key + "="));
+		string line = File.ReadAllLines(Path.Combine(data, "PlayerPrefs.txt")).FirstOrDefault(l => l.StartsWith(key + "="));
 		return line?.Substring(key.Length + 1);
 	}
 

@@ -1,6 +1,6 @@
-// Stand-in for PreviewLabs.PlayerPrefs1, written from its callers in GameData: setters only stage
+// Stand-in for PreviewLabs.PlayerPrefs, written from its callers in GameData: setters only stage
 // values, Flush writes them, DeleteAll forgets every key. The values live in a plain text file,
-// one "key=value" line each, in the folder that the PLAYERPREFS1_DIR setting names (else the
+// one "key=value" line each, in the folder that the PLAYERPREFS_DIR setting names (else the
 // current folder).
 using System;
 using System.Collections.Generic;
@@ -8,14 +8,14 @@ using System.IO;
 
 namespace PreviewLabs
 {
-	public static class PlayerPrefs1
+	public static class PlayerPrefs
 	{
-		public const string FILE_NAME = "PlayerPrefs1.txt";
+		public const string FILE_NAME = "PlayerPrefs.txt";
 		private static Dictionary<string, int> values;
 
 		private static string FilePath()
 		{
-			string dir = Environment.GetEnvironmentVariable("PLAYERPREFS1_DIR");
+			string dir = Environment.GetEnvironmentVariable("PLAYERPREFS_DIR");
 			return Path.Combine(string.IsNullOrEmpty(dir) ? Directory.GetCurrentDirectory() : dir, FILE_NAME);
 		}
 
