@@ -427,7 +427,7 @@ public partial class GameScreenManger : MonoBehaviour {
 	
 	
 	void TimeModeShowNum(){
-		if((int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME){
+		if(GameMode.GetGameMode() == GameMode.Mode.MODE_TIME){
 			// The clock only ticks while isCountTimePause is true. Reset clears it, and retry and
 			// continue set it again.
 			if(countTime>0){
@@ -541,7 +541,7 @@ public partial class GameScreenManger : MonoBehaviour {
 			gui_Prop_Bar.SetActiveRecursively(true);
 			gui_Level.SetActiveRecursively(true);
 			TheDataManger.AdjustSlideBar(1.0f);
-		}else if( (int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME ){
+		}else if( GameMode.GetGameMode() == GameMode.Mode.MODE_TIME ){
 			gui_Count_Down.active = true;
 			gui_Pause.active = true;
 			gui_Skip_Btn.active = true;
@@ -1143,7 +1143,7 @@ public partial class GameScreenManger : MonoBehaviour {
 		gui_SelectLevel_Button.SetActiveRecursively(false);
 		// A timed retry refills both clocks to 60 and restarts the countdown before the new round
 		// begins.
-		if( (int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME ){
+		if( GameMode.GetGameMode() == GameMode.Mode.MODE_TIME ){
 			isCountTimePause = true;
 			countTime = 60;
 			countTimeFloat = 60;
@@ -1217,7 +1217,7 @@ public partial class GameScreenManger : MonoBehaviour {
 		if(GameData.readTips((int)GameMode.GetGameMode()))
 		{
 			GameData.saveTips((int)GameMode.GetGameMode(), false);
-			if((int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME){
+			if(GameMode.GetGameMode() == GameMode.Mode.MODE_TIME){
 				
 				gui_Help_Text_Tips.SetActiveRecursively(true);
 				gui_Help_Text_Tips.transform.position = new Vector3(0.5f,0.5f,0);
@@ -1565,7 +1565,7 @@ public partial class GameScreenManger : MonoBehaviour {
 		// The score is stored before the high score is read back below, so a new record shows
 		// immediately on the result screen.
 		GameData.insertScores((int)GameMode.GetGameMode(), TheDataManger.theCurrentScore);
-		if( (int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME ){
+		if( GameMode.GetGameMode() == GameMode.Mode.MODE_TIME ){
 			ActiveGameResult();
             gui_ResShow_Level.SetActiveRecursively(false);
 			gui_Two_Player_Result.SetActiveRecursively(false);
@@ -1665,7 +1665,7 @@ public partial class GameScreenManger : MonoBehaviour {
 			// reported by the activity, in seconds. For example, 2000 left gives 3.0 s. In the
 			// Windows editor there is no Android bridge, so the wait is 0 and currentActivity
 			// stays null, which is why every activity call is null-checked.
-			times = ((float)(5000 - currentActivity.Call<float>("internalGetLeftTime"))/1000f); 
+			times = (5000 - currentActivity.Call<float>("internalGetLeftTime"))/1000f; 
 		}
 		StartCoroutine(StartUpDelayTimes(times));
 	}
@@ -2458,7 +2458,7 @@ public partial class GameScreenManger : MonoBehaviour {
 			}
 		break;
 		default:
-			if( (int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME){
+			if( GameMode.GetGameMode() == GameMode.Mode.MODE_TIME){
 				// A pending bonus from AddTime counts as time left. During the one-second delay in
 				// ShowAddTime, a clock that shows 0 with addTimes 3 does not end the round.
 				if(countTime + addTimes<=0 ){

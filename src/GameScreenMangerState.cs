@@ -102,7 +102,7 @@ public partial class GameScreenManger {
 		case GameState.State.GAME_STATUS_GAME_OVER:
 			// LateUpdate then lets CalGameOver pick the next shot, the level screen or the result.
 			if(TheDataManger.getFlagIsGoal()){
-				if((int)GameMode.GetGameMode() == (int)GameMode.Mode.MODE_TIME){
+				if(GameMode.GetGameMode() == GameMode.Mode.MODE_TIME){
 					TheDataManger.AddTheTime();
 				}
 				TheDataManger.AddContinueKicks();
