@@ -28,8 +28,8 @@ public partial class GameScreenManger : MonoBehaviour {
 	/// write in this class changes both together; keep it that way, or the display and the
 	/// end-of-round check drift apart.
 	/// </summary>
-	public static int countTime = 60;
-	public static float countTimeFloat = 60;
+	public static int countTime = challengeTotalTime;
+	public static float countTimeFloat = challengeTotalTime;
 	public static int currentDefenderCount = 0;
 	
 	private const int TYPE_MAIN = 1;
@@ -352,8 +352,8 @@ public partial class GameScreenManger : MonoBehaviour {
 	private void initScreenInfo(){
 		screenWidth = Screen.width;
 		screenHeight = Screen.height;
-		screenWidthScale = screenWidth/480;
-		screenHeightScale = screenHeight/800;
+		screenWidthScale = screenWidth/MyGlobalDefine.STANDARD_SCREEN_WIDTH;
+		screenHeightScale = screenHeight/MyGlobalDefine.STANDARD_SCREEN_HEIGHT;
 	}
 	
 	void InitValue () {
@@ -1145,8 +1145,8 @@ public partial class GameScreenManger : MonoBehaviour {
 		// begins.
 		if( GameMode.GetGameMode() == GameMode.Mode.MODE_TIME ){
 			isCountTimePause = true;
-			countTime = 60;
-			countTimeFloat = 60;
+			countTime = challengeTotalTime;
+			countTimeFloat = challengeTotalTime;
 			GameState.setState(GameState.State.GAME_STATUS_NEW_ROUND);
 		}else if( GameMode.GetGameMode() == GameMode.Mode.MODE_PRACTICE ){
 			suffle_Button.setEnable(true);
@@ -2465,8 +2465,8 @@ public partial class GameScreenManger : MonoBehaviour {
 					// The timer is reset to 60 here, so the next timed round starts full even if
 					// the retry path is not taken.
 					isCountTimePause = false;
-					countTime = 60;
-					countTimeFloat = 60;
+					countTime = challengeTotalTime;
+					countTimeFloat = challengeTotalTime;
 					GameState.setState(GameState.State.GAME_STAUS_GAME_RESULT);	
 					return;
 				}else{
