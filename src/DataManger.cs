@@ -445,9 +445,9 @@ private DataManger() {
     /// </summary>
     public void getCompleteHelpAchivemnet()
     {
-        if (!GameData.achivements[0])
+        if (!GameData.achivements[(int)ACHIVMENT_TYPE.CompleteHelp])
         {
-            GameData.obtainAchivement(0);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.CompleteHelp);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.CompleteHelp);
         }
 
@@ -460,9 +460,9 @@ private DataManger() {
     /// </summary>
     public void getFirstScoreAchivemnet()
     {
-        if (!GameData.achivements[1])
+        if (!GameData.achivements[(int)ACHIVMENT_TYPE.FirstScore])
         {
-            GameData.obtainAchivement(1);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.FirstScore);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.FirstScore);
         }
 
@@ -480,9 +480,9 @@ private DataManger() {
     /// </summary>
     public void getColideGoalPostScoreAchivemnet()
     {
-        if (colideGoalPostScore && !GameData.achivements[2])
+        if (colideGoalPostScore && !GameData.achivements[(int)ACHIVMENT_TYPE.ColideGoalPostScore])
         {
-            GameData.obtainAchivement(2);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.ColideGoalPostScore);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.ColideGoalPostScore);
         }
     }
@@ -499,9 +499,9 @@ private DataManger() {
     /// </summary>
     public void getColidePeopleScoreAchivemnet()
     {
-        if (colidePeopleScore && !GameData.achivements[3])
+        if (colidePeopleScore && !GameData.achivements[(int)ACHIVMENT_TYPE.ColidePeopleScore])
         {
-            GameData.obtainAchivement(3);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.ColidePeopleScore);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.ColidePeopleScore);
         }
     }
@@ -518,14 +518,14 @@ private DataManger() {
             continueTargetCenter++;
             // Checks run in order and award at most one achievement per call. The ten-streak can
             // only be awarded once the three-streak is already held.
-            if (continueTargetCenter >= 3 && !GameData.achivements[4])
+            if (continueTargetCenter >= 3 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueThreeTargetCenter])
             {
-                GameData.obtainAchivement(4);
+                GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueThreeTargetCenter);
                 playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueThreeTargetCenter);
             }
-            else if (continueTargetCenter >= 10 && !GameData.achivements[5])
+            else if (continueTargetCenter >= 10 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueTenTargetCenter])
             {
-                GameData.obtainAchivement(5);
+                GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueTenTargetCenter);
                 playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueTenTargetCenter);
             }
         }
@@ -546,14 +546,14 @@ private DataManger() {
         continueScore++;
         // At most one achievement per call. The ten-goal award becomes reachable only once the
         // three-goal one is held.
-        if (continueScore >= 3 && !GameData.achivements[6])
+        if (continueScore >= 3 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueThreeScore])
         {
-            GameData.obtainAchivement(6);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueThreeScore);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueThreeScore);
         }
-        else if (continueScore >= 10 && !GameData.achivements[7])
+        else if (continueScore >= 10 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueTenScore])
         {
-            GameData.obtainAchivement(7);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueTenScore);
            playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueTenScore);
         }
     }
@@ -573,9 +573,9 @@ private DataManger() {
         if (GameMode.GetGameMode() == GameMode.Mode.MODE_PROP || GameMode.GetGameMode() == GameMode.Mode.MODE_TIME || GameMode.GetGameMode() == GameMode.Mode.MODE_TOURNAMENT)
         {
             continueThreeMiss++;
-            if (continueThreeMiss >= 3 && !GameData.achivements[8])
+            if (continueThreeMiss >= 3 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueThreeMiss])
             {
-                GameData.obtainAchivement(8);
+                GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueThreeMiss);
                 playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueThreeMiss);
             }
         }
@@ -598,9 +598,9 @@ private DataManger() {
         continueThreeShotEdgeArea++;
         if (GameMode.GetGameMode() == GameMode.Mode.MODE_PROP || GameMode.GetGameMode() == GameMode.Mode.MODE_TIME || GameMode.GetGameMode() == GameMode.Mode.MODE_TOURNAMENT)
         {
-            if (continueThreeShotEdgeArea >= 3 && !GameData.achivements[9])
+            if (continueThreeShotEdgeArea >= 3 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueThreeShotEdgeArea])
             {
-                GameData.obtainAchivement(9);
+                GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueThreeShotEdgeArea);
                 playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueThreeShotEdgeArea);
             }
         }
@@ -619,10 +619,10 @@ private DataManger() {
     public void continueThreePropAchivemnet()
     {
         continueThreeProp++;
-        if (continueThreeProp >= 3 && !GameData.achivements[10])
+        if (continueThreeProp >= 3 && !GameData.achivements[(int)ACHIVMENT_TYPE.ContinueThreeProp])
         {
 
-            GameData.obtainAchivement(10);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.ContinueThreeProp);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.ContinueThreeProp);
         }
     }
@@ -641,21 +641,21 @@ private DataManger() {
     {
         // At most one level award per call, checked from level 10 upwards. Each higher one needs
         // the lower ones already held.
-        if (level >= 10 && !GameData.achivements[11])
+        if (level >= 10 && !GameData.achivements[(int)ACHIVMENT_TYPE.TargetReachTenLevel])
         {
 
-            GameData.obtainAchivement(11);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TargetReachTenLevel);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TargetReachTenLevel);
         }
-        else if (level >= 20 && !GameData.achivements[12])
+        else if (level >= 20 && !GameData.achivements[(int)ACHIVMENT_TYPE.TargetReachTwentyLevel])
         {
 
-            GameData.obtainAchivement(12);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TargetReachTwentyLevel);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TargetReachTwentyLevel);
         }
-        else if (level >= 30 && !GameData.achivements[13])
+        else if (level >= 30 && !GameData.achivements[(int)ACHIVMENT_TYPE.TargetReachThirtyLevel])
         {
-            GameData.obtainAchivement(13);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TargetReachThirtyLevel);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TargetReachThirtyLevel);
         }
     }
@@ -667,14 +667,14 @@ private DataManger() {
         {
             // Only target mode counts. At most one of the two awards is granted per shot, checked
             // from the lower threshold up.
-            if (temp_score >= 1500 && !GameData.achivements[14])
+            if (temp_score >= 1500 && !GameData.achivements[(int)ACHIVMENT_TYPE.TargetOneShotReach_1000])
             {
-                GameData.obtainAchivement(14);
+                GameData.obtainAchivement((int)ACHIVMENT_TYPE.TargetOneShotReach_1000);
                 playGetAchivemnetAnimation(ACHIVMENT_TYPE.TargetOneShotReach_1000);
             }
-            else if (temp_score >= 2500 && !GameData.achivements[15])
+            else if (temp_score >= 2500 && !GameData.achivements[(int)ACHIVMENT_TYPE.TargetOneShotReach_2000])
             {
-                GameData.obtainAchivement(15);
+                GameData.obtainAchivement((int)ACHIVMENT_TYPE.TargetOneShotReach_2000);
                 playGetAchivemnetAnimation(ACHIVMENT_TYPE.TargetOneShotReach_2000);
             }
         }
@@ -684,9 +684,9 @@ private DataManger() {
     public void timeReachThirtySocreAchivemnet()
     {
         timeReachThirtyBall++;
-        if (timeReachThirtyBall >= 30 && !GameData.achivements[16])
+        if (timeReachThirtyBall >= 30 && !GameData.achivements[(int)ACHIVMENT_TYPE.TimeReachThirtyBall])
         {
-            GameData.obtainAchivement(16);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TimeReachThirtyBall);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TimeReachThirtyBall);
         }
     }
@@ -694,9 +694,9 @@ private DataManger() {
     //TimeNotColideGoalPost
     public void timeNotColideGoalPostAchivemnet()
     {
-        if (timeNotColideGoalPost && !GameData.achivements[17] && GameMode.GetGameMode() == GameMode.Mode.MODE_TIME)
+        if (timeNotColideGoalPost && !GameData.achivements[(int)ACHIVMENT_TYPE.TimeNotColideGoalPost] && GameMode.GetGameMode() == GameMode.Mode.MODE_TIME)
         {
-            GameData.obtainAchivement(17);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TimeNotColideGoalPost);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TimeNotColideGoalPost);
         }
     }
@@ -721,14 +721,14 @@ private DataManger() {
         // Bonus seconds add up within one TIMED game, and resetAchivemnet clears them. Two shots
         // earning 5 and 3 seconds make 8.
         timeAddTime += time;
-        if (timeAddTime >= 30 && !GameData.achivements[18])
+        if (timeAddTime >= 30 && !GameData.achivements[(int)ACHIVMENT_TYPE.TimeAddTime30s])
         {
-            GameData.obtainAchivement(18);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TimeAddTime30s);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TimeAddTime30s);
         }
-        else if (timeAddTime >= 60 && !GameData.achivements[19])
+        else if (timeAddTime >= 60 && !GameData.achivements[(int)ACHIVMENT_TYPE.TimeAddTime60s])
         {
-            GameData.obtainAchivement(19);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TimeAddTime60s);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TimeAddTime60s);
         }
     }
@@ -741,9 +741,9 @@ private DataManger() {
     public void praticeAccum500Achivemnet()
     {
         praticeAccum500++;
-        if (praticeAccum500 >= 500 && !GameData.achivements[20])
+        if (praticeAccum500 >= 500 && !GameData.achivements[(int)ACHIVMENT_TYPE.PraticeAccum500])
         {
-            GameData.obtainAchivement(20);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.PraticeAccum500);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.PraticeAccum500);
         }
     }
@@ -755,9 +755,9 @@ private DataManger() {
     public void propAccum100Achivemnet()
     {
         propAccum100++;
-        if (propAccum100 >= 100 && !GameData.achivements[21])
+        if (propAccum100 >= 100 && !GameData.achivements[(int)ACHIVMENT_TYPE.PropAccum100])
         {
-            GameData.obtainAchivement(21);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.PropAccum100);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.PropAccum100);
         }
     }
@@ -769,9 +769,9 @@ private DataManger() {
     public void fiveHundredBallSocreAchivemnet()
     {
         fiveHundredBallSocre++;
-        if (fiveHundredBallSocre >= 500 && !GameData.achivements[22])
+        if (fiveHundredBallSocre >= 500 && !GameData.achivements[(int)ACHIVMENT_TYPE.FiveHundredBallSocre])
         {
-            GameData.obtainAchivement(22);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.FiveHundredBallSocre);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.FiveHundredBallSocre);
         }
 
@@ -784,9 +784,9 @@ private DataManger() {
     public void oneThousandBallAchivemnet()
     {
         oneThousandBall++;
-        if (oneThousandBall >= 1000 && !GameData.achivements[23])
+        if (oneThousandBall >= 1000 && !GameData.achivements[(int)ACHIVMENT_TYPE.OneThousandBall])
         {
-            GameData.obtainAchivement(23);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.OneThousandBall);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.OneThousandBall);
         }
     }
@@ -1539,9 +1539,9 @@ private DataManger() {
             }
         }
 
-        if (i >= tournamentLength && !GameData.achivements[24])
+        if (i >= tournamentLength && !GameData.achivements[(int)ACHIVMENT_TYPE.CompleteCareer])
         {
-            GameData.obtainAchivement(24);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.CompleteCareer);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.CompleteCareer);
         }
     }
@@ -1560,9 +1560,9 @@ private DataManger() {
             }
         }
 
-        if (i >= tournamentLength && !GameData.achivements[25])
+        if (i >= tournamentLength && !GameData.achivements[(int)ACHIVMENT_TYPE.TopAwards])
         {
-            GameData.obtainAchivement(25);
+            GameData.obtainAchivement((int)ACHIVMENT_TYPE.TopAwards);
             playGetAchivemnetAnimation(ACHIVMENT_TYPE.TopAwards);
         }
     }
