@@ -7,7 +7,7 @@ public class DigitFinder {
 
 	private static Texture2D[] Digit_TEXTURES = new Texture2D[10];
 
-	public static Texture2D getNumberTexture2(int n) {
+	public static Texture2D getNumberTexture(int n) {
 		if (n < 0 || n >= 10) {
 			return null;
 		}

@@ -338,8 +338,7 @@ public partial class GameScreenManger : MonoBehaviour {
 		}else if(n<0){
 			n=n+MAX_DEFENDER_NUM;
 		}
-		Texture2D texture = DigitFinder.getNumberTexture2(n);
-		obj.guiTexture.texture = texture;
+		obj.guiTexture.texture = DigitFinder.getNumberTexture(n);
 	}
 	
 	private float screenWidth;
