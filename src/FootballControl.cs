@@ -252,14 +252,13 @@ public class FootballControl : MonoBehaviour
         // sits 1.62 further along that ray, behind the ball and 1.15 above it, and faces the look
         // centre. For a ball at x 4.27, z −27.18: dx is 4.51, dz is 16.23, the yaw is about 195.5°
         // and the offset is (0.44, 1.15, 1.56).
-        float temp = distanceX / distanceZ;
         float length = Mathf.Sqrt(distanceX * distanceX + distanceZ * distanceZ);
         float cosAngel = distanceX / length;
         float sinAngel = distanceZ / length;
 
         // distanceZ is positive while the ball is in front of the look centre, so atan stays
         // within ±90°. Adding 180° turns the camera toward −z.
-        cameraAngel = Mathf.Atan(temp) * Mathf.Rad2Deg;
+        cameraAngel = Mathf.Atan(distanceX / distanceZ) * Mathf.Rad2Deg;
 
         Camera.mainCamera.transform.rotation = Quaternion.Euler(15f, cameraAngel + 180.0f, 0f);
         theCameraToBall.x = 0.009f + 1.62162f * cosAngel;
@@ -747,12 +746,12 @@ public class FootballControl : MonoBehaviour
             theVelocityY = MIN_FLICK_SPEED_Y;
         }
         float deltaY = Mathf.Sin((theVelocityY / MAX_FLICK_SPEED_Y) * Mathf.PI);
-        float testLen = Vector2.Distance(fingerFlickEndPosition, fingerFlickStartPosition);
+        float flickDistance = Vector2.Distance(fingerFlickEndPosition, fingerFlickStartPosition);
         float zVelocity = deltaY * 7f + (theVelocityY / MAX_FLICK_SPEED_Y) * 18f + 12f;
         float normalTime = theBallAndDoorDistance / zVelocity;
         float finger_y = FOOTBALL_DOOR_HEIGHT * 1.1f;
-        float finger_cos = zVelocity / 28.0f * finger_y * 0.8f + testLen / (MAX_FLICK_DISTANCE * MyGlobalDefine.screenScale.y) * finger_y * angleA + UP_WARD_Y;
-        float showVelocityY = Mathf.Sqrt(-2 * Physics.gravity.y * finger_cos);
+        float apexHeight = zVelocity / 28.0f * finger_y * 0.8f + flickDistance / (MAX_FLICK_DISTANCE * MyGlobalDefine.screenScale.y) * finger_y * angleA + UP_WARD_Y;
+        float showVelocityY = Mathf.Sqrt(-2 * Physics.gravity.y * apexHeight);
 
         // These are the same tiers as FilckBall, except the 15% boost starts above 5.9.
         if (showVelocityY < 4.5f)
@@ -1295,7 +1294,7 @@ public class FootballControl : MonoBehaviour
             theVelocityY = MIN_FLICK_SPEED_Y;
         }
         float deltaY = Mathf.Sin((theVelocityY / MAX_FLICK_SPEED_Y) * Mathf.PI);
-        float testLen = Vector2.Distance(fingerFlickEndPosition, fingerFlickStartPosition);
+        float flickDistance = Vector2.Distance(fingerFlickEndPosition, fingerFlickStartPosition);
         // Forward speed grows with the clamped finger speed v, plus a sine bump that peaks at v
         // 2.5. v 1 gives 4.11 + 3.6 + 12 ≈ 19.7, v 2.5 gives 7 + 9 + 12 = 28, and v 5 gives 0 + 18
         // + 12 = 30.
@@ -1305,14 +1304,14 @@ public class FootballControl : MonoBehaviour
         // current spot before a flick.
         float normalTime = theBallAndDoorDistance / zVelocity;
         float finger_y = FOOTBALL_DOOR_HEIGHT * 1.1f;
-        // finger_cos is a target apex height made of three parts. The first is a share of the door
+        // apexHeight is made of three parts. The first is a share of the door
         // height that rises with forward speed (0.8 × finger_y at 28). The second is a share from
         // the swipe length relative to 800 scaled pixels. The third is UP_WARD_Y, a floor of 0.35.
-        float finger_cos = zVelocity / 28.0f * finger_y * 0.8f + testLen / (MAX_FLICK_DISTANCE * MyGlobalDefine.screenScale.y) * finger_y * angleA + UP_WARD_Y;
-        // This is the launch speed that lifts the ball to apex height finger_cos, from v² = 2gh.
+        float apexHeight = zVelocity / 28.0f * finger_y * 0.8f + flickDistance / (MAX_FLICK_DISTANCE * MyGlobalDefine.screenScale.y) * finger_y * angleA + UP_WARD_Y;
+        // This is the launch speed that lifts the ball to apexHeight, from v² = 2gh.
         // Physics.gravity.y is negative, so the value under the root is positive. With gravity
         // −9.81 and h 1.0 the result is about 4.43.
-        float showVelocityY = Mathf.Sqrt(-2 * Physics.gravity.y * finger_cos);
+        float showVelocityY = Mathf.Sqrt(-2 * Physics.gravity.y * apexHeight);
 
         // Speeds under 5 are cut by a fifth, and speeds over 6 are raised by 15%, then capped at
         // 7. For example, 4.43 becomes 3.54, and 6.2 becomes 7.13 and then 7.
