@@ -94,14 +94,14 @@ public class PeopleWallControl : MonoBehaviour
     }
 
     /// <summary>
-    /// When flag is false the previous ThePosition values are reused, so the wall stands where it
-    /// stood last kick.
+    /// When isNewPosition is false the previous ThePosition values are reused, so the wall stands
+    /// where it stood last kick.
     /// </summary>
-    void ShowCurrentPeople(bool flag)
+    void ShowCurrentPeople(bool isNewPosition)
     {
         TheDataManger.SetDefenderNumScore(currentVisbleCount);
 
-        if (flag)
+        if (isNewPosition)
         {
             RandmNPosition(currentVisbleCount);
         }
@@ -285,7 +285,7 @@ public class PeopleWallControl : MonoBehaviour
     /// </summary>
     public void SetDefender()
     {
-        bool flag = true;
+        bool isNewPosition = true;
         int LevelIndex = 0;
 
         HideCurrentPeople();
@@ -315,7 +315,7 @@ public class PeopleWallControl : MonoBehaviour
             // face the same wall.
             if (TheDataManger.getCurrentFlick() % 2 == 1)
             {
-                flag = false;
+                isNewPosition = false;
             }
             else
             {
@@ -336,7 +336,7 @@ public class PeopleWallControl : MonoBehaviour
             currentVisbleCount = 0;
         }
 
-        ShowCurrentPeople(flag);
+        ShowCurrentPeople(isNewPosition);
     }
 
 

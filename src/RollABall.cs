@@ -17,7 +17,7 @@ public class RollABall : MonoBehaviour
     }
 
 
-    float threshold = 0.1f;
+    float rollFactor = 0.1f;
     float THE_GROUND = -0.5f;
     void LateUpdate()
     {
@@ -28,7 +28,7 @@ public class RollABall : MonoBehaviour
             // Example: with circ 0.69, moving 0.69 along z turns the ball 36 degrees because of
             // the 0.1 factor.
             movment = new Vector3(movment.z, 0f, 0f);
-            transform.Rotate((movment) / circ * 360 * threshold, Space.World);
+            transform.Rotate((movment) / circ * 360 * rollFactor, Space.World);
         }
         // Updated even on frames without rotation, so returning above THE_GROUND does not cause a
         // jump.

@@ -12,8 +12,8 @@ public class ShowNum : MonoBehaviour
     public bool isAddComma;
     public UIUtil.NumberAlignment align;
 
-    Color color1 = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-    Color color2 = new Color(1,0,0, 0.5f);
+    Color normalColor = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+    Color warningColor = new Color(1,0,0, 0.5f);
     public void hide(GameObject obj)
     {
         // Destroy is deferred to the end of the frame, so GetChildCount stays constant while this
@@ -56,11 +56,11 @@ public class ShowNum : MonoBehaviour
         // red. Example: 6 is grey, 5 is red.
         if (num > 5)
         {
-            UIUtil.numConvertToTextureShow(this.gameObject, showNum, numberTextures, pixelInset, space, globalScale, isAddComma, align, z_layer, 0, color1);
+            UIUtil.numConvertToTextureShow(this.gameObject, showNum, numberTextures, pixelInset, space, globalScale, isAddComma, align, z_layer, 0, normalColor);
         }
         else
         {
-            UIUtil.numConvertToTextureShow(this.gameObject, showNum, numberTextures, pixelInset, space, globalScale, isAddComma, align, z_layer, 0, color2);
+            UIUtil.numConvertToTextureShow(this.gameObject, showNum, numberTextures, pixelInset, space, globalScale, isAddComma, align, z_layer, 0, warningColor);
         }       
     }
 
